@@ -71,6 +71,17 @@ public class gamecenter : MonoBehaviour
 		// The score is sent to the leaderboard ID for this platform at index val, with an empty
 		// tag.
 		Prime31.PlayGameServices.submitScore (leaderboards [deviceType].gcid [val], score, string.Empty);
+		// Then asks for the player's rank on that leaderboard, which rankbar shows.
+		Prime31.PlayGameServices.loadPlayerRank (leaderboards [deviceType].gcid [val], rankloadedevent);
+	}
+
+	void rankloadedevent (int currank, int total)
+	{
+		rank = currank;
+		totalplayer = total;
+		rankloaded = true;
+		if (onwakeupstats != null)
+			onwakeupstats ();
 	}
 
 }

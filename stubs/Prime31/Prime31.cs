@@ -40,6 +40,13 @@ namespace Prime31
             scores[leaderboardId].Add(score);
         }
 
+        /// <summary>Answers with the rank of the latest score submitted to the leaderboard and the number of scores.</summary>
+        public static void loadPlayerRank(string leaderboardId, Action<int, int> rankLoadedEvent)
+        {
+            var list = scores[leaderboardId];
+            rankLoadedEvent(1 + list.Count(s => s > list[list.Count - 1]), list.Count);
+        }
+
         public static void showAchievements() { Engine.Log("achievements: " + string.Join(", ", achievements)); }
 
         public static void showLeaderboards()
