@@ -82,6 +82,7 @@ public static class scene
         var cmr = camera.AddComponent<cam>();
         camera.AddComponent<backgrcolor>();
         cmr.backgr = obj("background", camera.transform).transform;
+        cmr.backgr.localPosition = new Vector3(0, 0, 0);
         cmr.tilenums = new int[] { -1, -1, 0, -1, 1, -1, -1, 0, 0, 0, 1, 0, -1, 1, 0, 1, 1, 1 };
         cmr.tiles = new Transform[9];
         var back = new backgrtiles[9];
@@ -150,8 +151,8 @@ public static class scene
         lng.alphabet = languages.all[0].letters;
         game.AddComponent<banner>();
         var gc = game.AddComponent<gamecenter>();
-        gc.leaderboards = new[] { new gamecenter.leaderboarddata { gcid = new[] { "ios.leaderboard.score" } }, new gamecenter.leaderboarddata { gcid = new[] { "android.leaderboard.score" } } };
-        gc.achievements = new[] { new gamecenter.achievementdata { gcid = new[] { "ios.achievement.zero" } }, new gamecenter.achievementdata { gcid = new[] { "android.achievement.zero" } } };
+        gc.leaderboards = new[] { new gamecenter.leaderboarddata { gcid = new[] { "gamecenter.score" } }, new gamecenter.leaderboarddata { gcid = new[] { "playgames.score" } } };
+        gc.achievements = new[] { new gamecenter.achievementdata { gcid = new[] { "gamecenter.zero" } }, new gamecenter.achievementdata { gcid = new[] { "playgames.zero" } } };
         if (check) game.AddComponent<wordchecked>();
         obj("placeholder", null).AddComponent<destroyonstart>();
 
