@@ -110,8 +110,8 @@ public class gameplay : MonoBehaviour
     void checkdistance(Vector2 distance)
     {
         var currentswipe = distance - startswipe;
-        // A swipe must pass the sensitivity in pixels and dominate the other axis; each check is
-        // independent, so success can run more than once in one frame.
+        // A swipe must pass the sensitivity in pixels and dominate the other axis; the first check
+        // that passes answers, so one swipe gives one answer.
         if(currentswipe.x > sensitivity && currentswipe.x > currentswipe.y)
         {
             if (correctword == 0)
@@ -123,7 +123,7 @@ public class gameplay : MonoBehaviour
                 success(false);
             }
         }
-        if (currentswipe.x < -sensitivity && currentswipe.x < currentswipe.y)
+        else if (currentswipe.x < -sensitivity && currentswipe.x < currentswipe.y)
         {
             if (correctword == 1)
             {
@@ -134,7 +134,7 @@ public class gameplay : MonoBehaviour
                 success(false);
             }
         }
-        if (currentswipe.y > sensitivity && currentswipe.y > currentswipe.x)
+        else if (currentswipe.y > sensitivity && currentswipe.y > currentswipe.x)
         {
             if (correctword == 2)
             {
