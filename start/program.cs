@@ -101,7 +101,7 @@ public static class program
             for (int c = 0; c < 21; c++) s.Append(" " + (grid[r, c] ?? "."));
             s.AppendLine();
         }
-        if (timer.ins.circle.enabled) s.AppendLine("time " + new string('#', Mathf.RoundToInt(Mathf.Clamp(timer.ins.curtime, 0, 5) * 6)) + " " + Math.Round(timer.ins.curtime, 1));
+        if (timer.ins.circle.enabled) s.AppendLine("time " + new string('#', Mathf.RoundToInt(Mathf.Clamp(timer.ins.curtime, 0, 5) * 6)) + " " + Math.Round(Math.Max(0, timer.ins.curtime), 1));
         var open = menus.ins.oldmenu;
         if (open >= 0)
         {

@@ -129,10 +129,6 @@ public static class scene
             letters.helpboxes[i].img = (RectTransform)box.transform;
             letters.helpboxes[i].image = box.AddComponent<Image>();
         }
-        var hand = obj("hand", canvas);
-        hand.AddComponent<Image>();
-        letters.hand = hand.AddComponent<handmove>();
-        letters.hand.instructions = text("instructions", canvas, "SWIPE TOWARDS THE WORD WITH THE EXTRA LETTER");
 
         var clock = game.AddComponent<timer>();
         clock.circle = obj("timer circle", canvas).AddComponent<Image>();
@@ -181,6 +177,11 @@ public static class scene
         var attempt = obj("attempt", ingame.transform).AddComponent<showtry>();
         attempt.txt = text("attempt number", attempt.transform);
         button("stop", ingame.transform, -800, "STOP");
+        var hand = obj("hand", ingame.transform);
+        hand.AddComponent<Image>().enabled = false;
+        letters.hand = hand.AddComponent<handmove>();
+        letters.hand.instructions = text("instructions", ingame.transform, "SWIPE TOWARDS THE WORD WITH THE EXTRA LETTER");
+        letters.hand.instructions.color = new Color(0.2f, 0.2f, 0.2f, 0);
 
         var results = all.menuelements[2] = newmenu("results menu", canvas);
         var st = element("stats", results.transform, 600).AddComponent<stats>();
@@ -190,13 +191,13 @@ public static class scene
         var sb = element("score bar", results.transform, 200).AddComponent<scorebar>();
         ((RectTransform)sb.transform).sizeDelta = new Vector2(60, 300);
         sb.highestscoretext = text("best score", sb.transform);
-        sb.curscoretext = text("score", sb.transform);
+        sb.curscoretext = text("bar score", sb.transform);
         sb.bar = obj("bar", sb.transform).AddComponent<CanvasGroup>();
         sb.line = rect("line", sb.bar.transform, Vector2.zero);
         var rb = element("rank bar", results.transform, 200).AddComponent<rankbar>();
         ((RectTransform)rb.transform).sizeDelta = new Vector2(60, 300);
         rb.highestscoretext = text("players", rb.transform);
-        rb.curranktext = text("rank", rb.transform);
+        rb.curranktext = text("bar rank", rb.transform);
         rb.bar = obj("bar", rb.transform).AddComponent<CanvasGroup>();
         rb.line = rect("line", rb.bar.transform, Vector2.zero);
         var share = element("sharing", results.transform, -200).AddComponent<sharing>();
