@@ -92,7 +92,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -149,7 +148,6 @@ namespace UnityEngine
         [NonSerialized] internal bool awoken, enabledcalled, started;
 
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
@@ -190,7 +188,7 @@ namespace UnityEngine
             set { localPosition = parent == null ? value : value - parent.position; }
         }
 
-        public Quaternion rotation { get { return Quaternion.identity; } set { } }
+        public Quaternion rotation => Quaternion.identity;
 
         public void SetParent(Transform p)
         {
