@@ -10,9 +10,9 @@ public static class scene
 {
     static readonly float unit = 19.763f;
 
-    static GameObject obj(string name, Transform parent, string tag = "Untagged")
+    static GameObject obj(string name, Transform parent)
     {
-        var g = new GameObject(name) { tag = tag };
+        var g = new GameObject(name);
         if (parent) g.transform.SetParent(parent);
         return g;
     }
@@ -43,11 +43,11 @@ public static class scene
         return g;
     }
 
-    static showfirst hint(Transform parent, int langnumber)
+    static void hint(Transform parent, int langnumber)
     {
         var t = text("hint", parent, "", langnumber);
         t.gameObject.tag = "warning";
-        return t.gameObject.AddComponent<showfirst>();
+        t.gameObject.AddComponent<showfirst>();
     }
 
     static menu newmenu(string name, Transform parent)

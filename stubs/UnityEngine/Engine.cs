@@ -140,8 +140,11 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
             DG.Tweening.DOTween.update(Time.deltaTime);
             visibility();
-            foreach (var go in destroying.ToArray()) remove(go);
-            destroying.Clear();
+            while (destroying.Count > 0)
+            {
+                remove(destroying[0]);
+                destroying.RemoveAt(0);
+            }
             Input.keys.Clear();
             Input.mousedown = false;
         }
