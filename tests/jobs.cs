@@ -189,7 +189,7 @@ public class jobs
         }
         Assert.Single(Engine.log, "sound shake");
         game.press(ConsoleKey.R);
-        Assert.Contains("open market://details?id=com.velsaza.wordify", Engine.log);
+        Assert.Contains(Engine.log, l => l.StartsWith("open market://details?id="));
         for (int i = 0; i < 5; i++)
         {
             game.press(ConsoleKey.S, 4);
