@@ -112,7 +112,7 @@ public class gameplay : MonoBehaviour
         var currentswipe = distance - startswipe;
         // A swipe must pass the sensitivity in pixels and dominate the other axis; the first check
         // that passes answers, so one swipe gives one answer.
-        if(currentswipe.x > sensitivity && currentswipe.x > currentswipe.y)
+        if(currentswipe.x > sensitivity && currentswipe.x > Mathf.Abs(currentswipe.y))
         {
             if (correctword == 0)
             {
@@ -123,7 +123,7 @@ public class gameplay : MonoBehaviour
                 success(false);
             }
         }
-        else if (currentswipe.x < -sensitivity && currentswipe.x < currentswipe.y)
+        else if (currentswipe.x < -sensitivity && currentswipe.x < -Mathf.Abs(currentswipe.y))
         {
             if (correctword == 1)
             {

@@ -90,19 +90,27 @@ public class rules
     }
 
     [Fact]
-    public void a_diagonal_swipe_on_a_phone_gives_one_answer()
+    public void a_swipe_on_a_phone_gives_one_answer_along_the_axis_it_mostly_goes()
     {
-        game.start();
+        void swipe(float x, float y)
+        {
+            Input.mousePosition = new Vector3(500, 500, 0);
+            Input.mousedown = Input.mouseheld = true;
+            Engine.step();
+            Input.mousePosition = new Vector3(500 + x, 500 + y, 0);
+            Engine.step();
+            Input.mouseheld = false;
+        }
+        game.start(2);
         game.play();
         Application.isMobilePlatform = true;
-        Input.mousePosition = new Vector3(500, 500, 0);
-        Input.mousedown = Input.mouseheld = true;
-        Engine.step();
-        Input.mousePosition = new Vector3(380, 620, 0);
-        Engine.step();
-        Input.mouseheld = false;
+        swipe(60, -200);
+        Assert.Empty(savedata.ins.secondholder);
+        swipe(-60, 200);
         Assert.Single(savedata.ins.secondholder);
         Assert.False(gameplay.ins.cantouch);
+        Assert.NotEqual(0, gameplay.ins.correctword);
+        Assert.Equal(gameplay.ins.correctword == 2, gameplay.ins.score > 0);
     }
 
     [Fact]
