@@ -81,8 +81,10 @@ public class letterprocess : MonoBehaviour
 		
 		timer.ins.showtime ();
 		// Gives the letter-placing coroutines a head start before the hand, the timer and touch
-		// input are enabled.
+		// input are enabled, and waits until every tile of the vertical word is placed.
 		yield return new WaitForSeconds (0.4f);
+		while (upperword.Count < startwords [0].Length)
+			yield return null;
 		hand.start(correct);
 		
 		// Only words 0 and 1 need this step: for word 2 every tile of the vertical word was

@@ -55,6 +55,12 @@ public class jobs
         }
         Assert.True(letterprocess.ins.hand.GetComponent<Image>().enabled);
         Assert.All(letterprocess.ins.helpboxes, b => Assert.True(b.gameObject.activeSelf));
+        // At 24 frames a second the vertical word is still being laid after 0.4 s; seed 6 makes the right word wrong.
+        game.start(6);
+        Application.targetFrameRate = 24;
+        game.play();
+        var wrong = GameObject.FindGameObjectsWithTag("letters").Where(t => t.GetComponent<letter>().wrong);
+        Assert.Single(wrong.Select(t => Mathf.RoundToInt(t.transform.position.y)).Distinct());
     }
 
     [Fact]
