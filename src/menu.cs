@@ -9,6 +9,7 @@ public class menu : MonoBehaviour
 	private element[] elements;
 	public List<Button> buttons = new List<Button>();
 	public List<Image> images = new List<Image>();
+	List<Color> colors = new List<Color>();
 	// Use this for initialization
 	void Awake ()
 	{
@@ -19,17 +20,18 @@ public class menu : MonoBehaviour
 			{
 				buttons.Add(elements[i].transform.GetComponent<Button>());
 				images.Add(elements[i].transform.GetComponent<Image>());
+				colors.Add(elements[i].transform.GetComponent<Image>().color);
 			}
 		}
 	}
 
 	public IEnumerator open () 
 	{
-		// Buttons stay disabled and dimmed to 80% while elements animate in, then get 125% back.
-		// 0.8 × 1.25 = 1 restores the colour, unless a colour tween is still running.
+		// Buttons stay disabled and dimmed to 80% of their own colour while elements animate in,
+		// then get that colour back.
 		for (int i = 0; i < buttons.Count; i++) {
 			buttons[i].enabled = false;
-			images[i].DOColor(images[i].color*0.8f,0.2f);
+			images[i].DOColor(colors[i]*0.8f,0.2f);
 		}
 
 		for (int i = 0; i < elements.Length; i++) {
@@ -39,7 +41,7 @@ public class menu : MonoBehaviour
 
 		for (int i = 0; i < buttons.Count; i++) {
 			buttons[i].enabled = true;
-			images[i].DOColor(images[i].color*1.25f,0.2f);
+			images[i].DOColor(colors[i],0.2f);
 		}
 		// Releases the lock set by menus.switchmenu. Only open clears it; close leaves it held.
 		menus.ins.working = false;
@@ -50,7 +52,7 @@ public class menu : MonoBehaviour
 	{
 		for (int i = 0; i < buttons.Count; i++) {
 			buttons[i].enabled = false;
-			images[i].DOColor(images[i].color*0.8f,0.2f);
+			images[i].DOColor(colors[i]*0.8f,0.2f);
 		}
 
 		for (int i = 0; i < elements.Length; i++) {

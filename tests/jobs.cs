@@ -31,6 +31,9 @@ public class jobs
         Assert.NotEqual(background, Object.FindObjectOfType<Camera>().backgroundColor);
         Assert.DoesNotContain(menus.ins.menuelements[0].GetComponentsInChildren<Button>(), b => b.gameObject.name == "achievements");
         Assert.All(hints, h => Assert.True(h.GetComponent<Text>().color.a > 0.5f));
+        game.press(ConsoleKey.S, 4);
+        game.press(ConsoleKey.M, 4);
+        Assert.All(menus.ins.menuelements[0].images, i => Assert.Equal(new Color(1, 1, 1), i.color));
     }
 
     [Fact]
