@@ -25,13 +25,14 @@ public class savedata : MonoBehaviour {
         {
             string loading = PlayerPrefs.GetString("attempt" + i);
             // Fields are stored comma-separated in the order wordtotal, secondtotal,
-            // secondaverage, scoretotal, scoreaverage; save must write the same order.
+            // secondaverage, scoretotal, scoreaverage, with a point for decimals whatever the
+            // device's language; save must write the same order.
             string[] loadingsplit = loading.Split(","[0]);
             singlesave = new savingdata();
             singlesave.attemptnum = i;
             singlesave.wordtotal = int.Parse(loadingsplit[0]);
-            singlesave.secondtotal = float.Parse(loadingsplit[1]);
-            singlesave.secondaverage = float.Parse(loadingsplit[2]);
+            singlesave.secondtotal = float.Parse(loadingsplit[1], System.Globalization.CultureInfo.InvariantCulture);
+            singlesave.secondaverage = float.Parse(loadingsplit[2], System.Globalization.CultureInfo.InvariantCulture);
             singlesave.scoretotal = int.Parse(loadingsplit[3]);
             singlesave.scoreaverage = int.Parse(loadingsplit[4]);
             listsave.Add(singlesave);
@@ -107,8 +108,8 @@ public class savedata : MonoBehaviour {
 
         // The first three words in allwords are not counted as the player's words.
         singlesave.wordtotal = gameplay.ins.allwords.Count - 3;
-        // Score per three words, e.g. score 60 with 12 words gives 60 / 4 = 15.
-        singlesave.scoreaverage = (int)(singlesave.scoretotal / (singlesave.wordtotal / 3f));
+        // Score per three words, e.g. score 60 with 12 words gives 60 / 4 = 15; no words gives 0.
+        singlesave.scoreaverage = (int)(singlesave.scoretotal / Mathf.Max(singlesave.wordtotal / 3f, 1));
         for (int i = 0; i < secondholder.Count; i++)
         {
             singlesave.secondtotal += secondholder[i];
@@ -128,7 +129,7 @@ public class savedata : MonoBehaviour {
 
         }
 
-        PlayerPrefs.SetString("attempt" + attemptnumber, "" + singlesave.wordtotal + "," + singlesave.secondtotal + "," + singlesave.secondaverage + "," + singlesave.scoretotal + "," + singlesave.scoreaverage);
+        PlayerPrefs.SetString("attempt" + attemptnumber, "" + singlesave.wordtotal + "," + singlesave.secondtotal.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + singlesave.secondaverage.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + singlesave.scoretotal + "," + singlesave.scoreaverage);
 
         createlist();
     }

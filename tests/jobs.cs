@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -147,17 +148,27 @@ public class jobs
     }
 
     [Fact]
-    public void history_is_there_after_quitting_and_starting_again()
+    public void history_is_there_after_quitting_and_starting_again_in_a_comma_decimal_language()
     {
-        game.start();
-        game.attempts(1, 0);
-        var scores = savedata.ins.scoretotal;
-        var best = PlayerPrefs.GetInt("highestscore");
-        game.start(keep: true);
-        Assert.Equal(new[] { 1, 2 }, savedata.ins.attemptnum);
-        Assert.Equal(scores, savedata.ins.scoretotal);
-        Assert.Equal(best, PlayerPrefs.GetInt("highestscore"));
-        Assert.True(best > 0);
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator = ",";
+        try
+        {
+            game.start();
+            game.attempts(1, 0);
+            var scores = savedata.ins.scoretotal;
+            var seconds = savedata.ins.secondtotal.Concat(savedata.ins.secondaverage).ToArray();
+            var best = PlayerPrefs.GetInt("highestscore");
+            game.start(keep: true);
+            Assert.Equal(new[] { 1, 2 }, savedata.ins.attemptnum);
+            Assert.Equal(scores, savedata.ins.scoretotal);
+            Assert.Equal(seconds, savedata.ins.secondtotal.Concat(savedata.ins.secondaverage));
+            Assert.Contains(seconds, s => s != Mathf.Round(s));
+            Assert.Equal(best, PlayerPrefs.GetInt("highestscore"));
+            Assert.True(best > 0);
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     [Fact]

@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Reflection;
 
@@ -44,7 +43,6 @@ namespace UnityEngine
         /// <summary>Loads the objects built so far as Unity loads a scene: empty serialized values, then Awake/OnEnable.</summary>
         public static void load()
         {
-            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             foreach (var go in objects.ToArray())
                 foreach (var c in go.comps) fill(c);
             loaded = true;
