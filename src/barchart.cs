@@ -114,8 +114,8 @@ public class barchart : MonoBehaviour
 		for (int i = 0; i < attempts.Length; i++)
 		{
 			// Bar height is scaled so the largest value reaches the full axis height; if every
-			// value is zero or below, the maximum is zero and this divides by zero.
-			places[i] = new Vector2(places[i].x, (verticalline.sizeDelta.y / temphighestval) * values[i]);
+			// value is zero or below, the maximum is zero and the bars stay flat.
+			places[i] = new Vector2(places[i].x, temphighestval > 0 ? (verticalline.sizeDelta.y / temphighestval) * values[i] : 0);
 		}
 		StartCoroutine(createbars(places, values));
 	}

@@ -145,6 +145,8 @@ public class jobs
         Assert.Equal(new[] { "" + savedata.ins.scoretotal[0], "0" }, texts(charts[3].diamondplace));
         Assert.Equal(new[] { "4", "5", "6", "7", "8" }, texts(charts[5].horizontalline));
         Assert.Equal(5, texts(charts[5].diamondplace).Length);
+        var bars = charts[5].diamondplace.GetComponentsInChildren<RectTransform>().Where(r => r.GetComponent<Text>() == null && r != charts[5].diamondplace);
+        Assert.All(bars, b => Assert.Equal(0f, b.sizeDelta.y));
     }
 
     [Fact]
