@@ -121,7 +121,7 @@ public class wordchecked : MonoBehaviour {
             {
                 for (int k = 0; k < specificwords.Count; k++)
                 {
-                    if (specificwords[k].Substring(specificwords[k].Length - 1, 1) == letters[j] && !excludestart.Contains(letters[j]))
+                    if (specificwords[k].Substring(specificwords[k].Length - 1, 1) == letters[j] && !excludeend.Contains(letters[j]))
                     {
 
                         maxNoStartCount++;
