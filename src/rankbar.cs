@@ -62,8 +62,8 @@ public class rankbar : MonoBehaviour
 		yield return new WaitForSeconds (0.75f);
 		
 		// Maps rank 1 to the top (y = length) and rank totalplayer to y = 0. With 101 players,
-		// rank 51 gives length/2. A totalplayer of 1 divides zero by zero.
-		line.DOAnchorPos (new Vector2 (0f, length - ((gamecenter.ins.rank - 1) * 1f / ((gamecenter.ins.totalplayer - 1) * 1f)) * length), 3f)
+		// rank 51 gives length/2. A lone player is at the top.
+		line.DOAnchorPos (new Vector2 (0f, length - ((gamecenter.ins.rank - 1) * 1f / (Mathf.Max (gamecenter.ins.totalplayer - 1, 1) * 1f)) * length), 3f)
 			.SetEase (Ease.InOutSine);
 
 		DOTween.To (() => currank, x => currank = x, gamecenter.ins.rank, 3f)
