@@ -263,8 +263,8 @@ public class letterprocess : MonoBehaviour
 	/// <summary>
 	/// Picks a word ending with curletter, or starting with it when starts is true. The scan begins
 	/// at a random index and wraps around, so choices vary but every word is checked once. The far
-	/// end must not be an excluded letter, and the word must not be in usedwords. If nothing fits,
-	/// "XXXX" is returned.
+	/// end must be a letter that words end with, as a next vertical word may end with it, and the
+	/// word must not be in usedwords. If nothing fits, "XXXX" is returned.
 	/// </summary>
 	string findword (char curletter, bool starts)
 	{
@@ -318,7 +318,7 @@ public class letterprocess : MonoBehaviour
 					continue;
 				checkend = temp.Substring (temp.Length - 1, 1) [0];
 				
-				if (!containchar (startc, checkend))
+				if (!containchar (endc, checkend))
 					continue;
 				
 				if (contain (used, temp))
@@ -350,7 +350,7 @@ public class letterprocess : MonoBehaviour
 					continue;
 				checkend = temp.Substring (temp.Length - 1, 1) [0];
 				
-				if (!containchar (startc, checkend))
+				if (!containchar (endc, checkend))
 					continue;
 				
 				if (contain (used, temp))
@@ -411,9 +411,9 @@ public class letterprocess : MonoBehaviour
 	
 	int randomprevword (string curword, bool start)
 	{
-		// The upper bound excludes the last index. The loop retries until the letter is in the
-		// language alphabet and not in the exclude list, so it never ends if curword has no such
-		// letter.
+		// The upper bound excludes the last index. From there the loop steps through each place
+		// once until the letter is in the language alphabet and not in the exclude list; if no
+		// place is, it ends on the last one tried.
 		int randomplacement = Random.Range (0, curword.Length - 1);
 		List<string> startletters = new List<string> ();
 		List<string> excludestartletters = new List<string> (lang.ins.lng [lang.ins.language].letters);
@@ -425,9 +425,10 @@ public class letterprocess : MonoBehaviour
 		}
 		
 		string templetter = curword.Substring (randomplacement, 1);
-		while(startletters.Contains(templetter)||!excludestartletters.Contains(templetter))
+		int tries = 0;
+		while((startletters.Contains(templetter)||!excludestartletters.Contains(templetter)) && ++tries < curword.Length - 1)
 		{
-			randomplacement = Random.Range (0, curword.Length - 1);
+			randomplacement = (randomplacement + 1) % (curword.Length - 1);
 			templetter = curword.Substring (randomplacement,1);
 		}
 		return randomplacement;

@@ -127,6 +127,8 @@ public class rules
     [Fact]
     public void every_list_passes_the_word_list_check_and_plays_twenty_right_answers()
     {
+        // A right word may end in a letter that words end with but don't start with.
+        int ends = 0;
         for (int i = 0; i < 8; i++)
         {
             game.start();
@@ -137,7 +139,9 @@ public class rules
             game.play();
             for (int k = 0; k < 20; k++) Assert.True(game.right() > 0);
             Assert.DoesNotContain("XXXX", gameplay.ins.allwords);
+            ends += gameplay.ins.allwords.Where((w, k) => k % 3 == 1).Count(w => lang.ins.lng[i].excludestartletters.Contains(w.Substring(w.Length - 1)));
             Assert.True(lang.ins.curwords.Length >= 300);
         }
+        Assert.True(ends > 0);
     }
 }
