@@ -59,7 +59,7 @@ public class barchart : MonoBehaviour
 		places = new Vector2[attempts.Length];
 		// The axis is split into count+1 segments so ticks sit between the ends; 3 attempts on a
 		// 400-wide axis gives segments of 100 at x=100,200,300.
-		var segment = horizontalline.sizeDelta.x / ((attempts.Length + 1) * 1f);
+		var segment = horizontalline.sizeDelta.x / (attempts.Length + 1);
 		// Index 0 is skipped so no tick lands on the origin; tick i fills places[i-1].
 		for (int i = 0; i < attempts.Length+1; i++)
         {
@@ -129,7 +129,7 @@ public class barchart : MonoBehaviour
 			var temprect = temp.GetComponent<RectTransform>();
 			// Bar width is 65% of length/count, slightly wider than the tick spacing of
 			// length/(count+1).
-			temprect.sizeDelta = new Vector2((horizontalline.sizeDelta.x / (places.Length * 1f)) * 0.65f, 0);
+			temprect.sizeDelta = new Vector2((horizontalline.sizeDelta.x / places.Length) * 0.65f, 0);
 			temprect.anchoredPosition = new Vector2(places[i].x, 0);
 			temprect.DOSizeDelta(new Vector2(temprect.sizeDelta.x - 0.5f, places[i].y), 1.25f).SetEase(Ease.OutElastic, Random.Range(0.01f, 0.02f));
 			if (decimals)

@@ -73,7 +73,7 @@ public class cam : MonoBehaviour
             temptiles[i].localPosition = new Vector3((temparray[i * 2] + newtile[0]) * unit, ((temparray[(i * 2) + 1] + newtile[1]) * unit), 10);
             // The sign of each scale axis alternates on odd and even tile indices, mirroring
             // neighbours so the edges meet seamlessly.
-            temptiles[i].localScale = new Vector3((Mathf.RoundToInt(Mathf.Abs(temptiles[i].localPosition.x) / 19.763f) % 2 * 2 - 1) * -1.93f, (Mathf.RoundToInt(Mathf.Abs(temptiles[i].localPosition.y) / 19.763f) % 2 * 2 - 1) * -1.93f, 1.93f);
+            temptiles[i].localScale = new Vector3((Mathf.RoundToInt(Mathf.Abs(temptiles[i].localPosition.x) / unit) % 2 * 2 - 1) * -1.93f, (Mathf.RoundToInt(Mathf.Abs(temptiles[i].localPosition.y) / unit) % 2 * 2 - 1) * -1.93f, 1.93f);
         }
         curtile[0] = newtile[0];
         curtile[1] = newtile[1];

@@ -203,9 +203,9 @@ public class gameplay : MonoBehaviour
             }
             else
             {
-                if (img.color != new Color(255f / 255f, 0 / 255f, 0 / 255f))
+                if (img.color != new Color(1f, 0f, 0f))
                 {
-                    img.DOColor(new Color(255f / 255f, 0 / 255f, 0 / 255f), 1.5f);
+                    img.DOColor(new Color(1f, 0f, 0f), 1.5f);
                 }
             }
         }

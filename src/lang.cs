@@ -33,10 +33,8 @@ public class lang : MonoBehaviour
     }
     public string text(int val)
     {
-        var temp = lng[language].txt[val];
         // Commas in stored texts become line breaks.
-        temp = temp.Replace(",", "\n");
-        return temp;
+        return lng[language].txt[val].Replace(",", "\n");
     }
     [HideInInspector]
     public string[] curwords;

@@ -51,9 +51,7 @@ public class letterprocess : MonoBehaviour
 		// within this puzzle.
 		gameplay.ins.usedwords.Clear ();
 		
-		string startletter = prevletter;
-		
-		string tempword = findword (startletter [0], false);
+		string tempword = findword (prevletter [0], false);
 		tempword = processwrong (tempword, 2, correct);
 		startwords.Add (tempword);
 		startplaces.Add (gameplay.ins.startpl);
@@ -118,7 +116,7 @@ public class letterprocess : MonoBehaviour
 				upperword.Add (curlastletter);
 				curlastletter.wrong = wrong;
 			} else {
-				GameObject tempobj = (GameObject)Instantiate (letterobj, new Vector3 (start.x + directions [dir].x * i * 1.16f, start.y + 1.00f + directions [dir].y * i * 1.16f, 0f), letterobj.transform.rotation);
+				GameObject tempobj = Instantiate (letterobj, new Vector3 (start.x + directions [dir].x * i * 1.16f, start.y + 1.00f + directions [dir].y * i * 1.16f, 0f), letterobj.transform.rotation);
 				// The top tile and the tile the right word crosses are tinted orange.
 				if(i == val.Length-1||i==unitplace)
 					colorletter(tempobj);
@@ -148,7 +146,7 @@ public class letterprocess : MonoBehaviour
 		// Starts at 1 because tile 0 is the shared letter, which already exists in the vertical
 		// word.
 		for (int i = 1; i < val.Length; i++) {
-			GameObject tempobj = (GameObject)Instantiate (letterobj, new Vector3 (start.x + directions [dir].x * i * 1.16f, start.y + 1.00f + directions [dir].y * i * 1.16f, 0f), letterobj.transform.rotation);
+			GameObject tempobj = Instantiate (letterobj, new Vector3 (start.x + directions [dir].x * i * 1.16f, start.y + 1.00f + directions [dir].y * i * 1.16f, 0f), letterobj.transform.rotation);
 			letter templetter = tempobj.GetComponent<letter> ();
 			templetter.appear (start + directions [dir] * i * 1.16f, findandattachletters(dir,wronganswer, i,val.Length-1,val.Substring (i, 1), templetter));
 			templetter.wrong = wrong;
@@ -175,7 +173,7 @@ public class letterprocess : MonoBehaviour
 			if (i == 0 && dir == 1)
 				continue;
 			
-			GameObject tempobj = (GameObject)Instantiate (letterobj, new Vector3 (start.x + directions [dir].x * i * 1.16f, start.y + 1.00f + directions [dir].y * i * 1.16f, 0f), letterobj.transform.rotation);
+			GameObject tempobj = Instantiate (letterobj, new Vector3 (start.x + directions [dir].x * i * 1.16f, start.y + 1.00f + directions [dir].y * i * 1.16f, 0f), letterobj.transform.rotation);
 			if(i==val.Length-1||i==unitplace)
 				colorletter(tempobj);
 			letter templetter = tempobj.GetComponent<letter> ();

@@ -18,7 +18,7 @@ public class menu : MonoBehaviour
 			Button cbut = elements[i].transform.GetComponent<Button>();
 			if(cbut)
 			{
-				buttons.Add(elements[i].transform.GetComponent<Button>());
+				buttons.Add(cbut);
 				images.Add(elements[i].transform.GetComponent<Image>());
 				colors.Add(elements[i].transform.GetComponent<Image>().color);
 			}

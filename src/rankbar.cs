@@ -51,8 +51,7 @@ public class rankbar : MonoBehaviour
 			currank = gamecenter.ins.totalplayer;
 			curranktext.text = "" + gamecenter.ins.totalplayer;
 		}
-		RectTransform cbut = GetComponent<RectTransform>();
-		float length = cbut.sizeDelta.y;
+		float length = GetComponent<RectTransform>().sizeDelta.y;
 		
 		yield return new WaitForSeconds (1f);
 		
@@ -63,7 +62,7 @@ public class rankbar : MonoBehaviour
 		
 		// Maps rank 1 to the top (y = length) and rank totalplayer to y = 0. With 101 players,
 		// rank 51 gives length/2. A lone player is at the top.
-		line.DOAnchorPos (new Vector2 (0f, length - ((gamecenter.ins.rank - 1) * 1f / (Mathf.Max (gamecenter.ins.totalplayer - 1, 1) * 1f)) * length), 3f)
+		line.DOAnchorPos (new Vector2 (0f, length - ((gamecenter.ins.rank - 1) * 1f / Mathf.Max (gamecenter.ins.totalplayer - 1, 1)) * length), 3f)
 			.SetEase (Ease.InOutSine);
 
 		DOTween.To (() => currank, x => currank = x, gamecenter.ins.rank, 3f)

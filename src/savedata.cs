@@ -115,7 +115,7 @@ public class savedata : MonoBehaviour {
             singlesave.secondtotal += secondholder[i];
         }
         // With no recorded times this divides by zero and gives NaN.
-        singlesave.secondaverage = singlesave.secondtotal / (secondholder.Count * 1f);
+        singlesave.secondaverage = singlesave.secondtotal / secondholder.Count;
         // Rounds to two decimals, e.g. 2.456 becomes 2.46.
         singlesave.secondaverage = Mathf.Round(singlesave.secondaverage * 100) / 100;
         singlesave.secondtotal = Mathf.Round(singlesave.secondtotal * 100) / 100;

@@ -43,7 +43,7 @@ public class tile : MonoBehaviour {
         {
             // Made inactive off-screen so its grid number is set before it is enabled and its own
             // checks run.
-            GameObject el = (GameObject)Instantiate(newobj, new Vector3(1000, 1000, 1000), Quaternion.identity);
+            GameObject el = Instantiate(newobj, new Vector3(1000, 1000, 1000), Quaternion.identity);
 
             el.SetActive(false);
             el.transform.SetParent(mainparent);
