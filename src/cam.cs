@@ -78,8 +78,8 @@ public class cam : MonoBehaviour
         curtile[0] = newtile[0];
         curtile[1] = newtile[1];
     }
-    int[] getnum(Transform curtile)
+    int[] getnum(Transform tiletransform)
     {
-        return new int[] { Mathf.RoundToInt(curtile.transform.localPosition.x / unit), Mathf.RoundToInt(curtile.transform.localPosition.y / unit) };
+        return new int[] { Mathf.RoundToInt(tiletransform.transform.localPosition.x / unit), Mathf.RoundToInt(tiletransform.transform.localPosition.y / unit) };
     }
 }

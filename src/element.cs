@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class element : MonoBehaviour
 {
     RectTransform rect;
-    CanvasGroup img;
+    CanvasGroup group;
     Vector2 rectpos;
     private void Awake()
     {
@@ -15,25 +15,25 @@ public class element : MonoBehaviour
         rectpos = rect.anchoredPosition;
         if (!GetComponent<CanvasGroup>())
         {
-            img = gameObject.AddComponent<CanvasGroup>();
+            group = gameObject.AddComponent<CanvasGroup>();
         }
         else
         {
-            img = GetComponent<CanvasGroup>();
+            group = GetComponent<CanvasGroup>();
         }
         // Elements without a Button neither block nor receive clicks.
         if(GetComponent<Button>() == null)
         {
-            img.interactable = false;
-            img.blocksRaycasts = false;
+            group.interactable = false;
+            group.blocksRaycasts = false;
         }
-        img.alpha = 0;
+        group.alpha = 0;
         transform.localScale = new Vector3(0.01f, 0.01f, 0.01f);
     }
     public void appear()
     {
         rect.anchoredPosition = rectpos + new Vector2(0, -75);
-        img.DOFade(1, 0.5f);
+        group.DOFade(1, 0.5f);
         rect.DOScale(1, 0.5f);
         rect.DOAnchorPos(rectpos, Random.Range(0.5f, 0.75f));
         // Random.Range with ints excludes the upper bound, so this gives -1 or 0, and 0 is turned
@@ -50,9 +50,9 @@ public class element : MonoBehaviour
     {
         // Any running appear tweens are killed first so they do not fight the exit tweens.
         rect.DOKill();
-        img.DOKill();
+        group.DOKill();
         // Fades to 0.01 rather than zero.
-        img.DOFade(0.01f, 1f);
+        group.DOFade(0.01f, 1f);
         rect.DOScale(0.01f, 1f);
         rect.DOAnchorPos(rectpos + new Vector2(0, 75), Random.Range(0.5f, 1f));
         var dir = Random.Range(-1, 1);

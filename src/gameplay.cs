@@ -191,21 +191,21 @@ public class gameplay : MonoBehaviour
         for(int i = 0; i < temp.Length; i++)
         {
             letter curletter = temp[i].GetComponent<letter>();
-            SpriteRenderer img = temp[i].GetComponent<SpriteRenderer>();
+            SpriteRenderer spr = temp[i].GetComponent<SpriteRenderer>();
             if (curletter.wrong)
             {
                 // The wrong pick turns orange and every other letter turns red; the colour check
                 // avoids restarting a finished tween.
-                if (img.color != new Color(1f, 0.5f, 0f))
+                if (spr.color != new Color(1f, 0.5f, 0f))
                 {
-                    img.DOColor(new Color(1f, 0.5f, 0f), 1.5f);
+                    spr.DOColor(new Color(1f, 0.5f, 0f), 1.5f);
                 }
             }
             else
             {
-                if (img.color != new Color(1f, 0f, 0f))
+                if (spr.color != new Color(1f, 0f, 0f))
                 {
-                    img.DOColor(new Color(1f, 0f, 0f), 1.5f);
+                    spr.DOColor(new Color(1f, 0f, 0f), 1.5f);
                 }
             }
         }

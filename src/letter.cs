@@ -19,9 +19,9 @@ public class letter : MonoBehaviour
 		transform.localScale = new Vector3(0.01f,0.01f,0.01f);
 	}
 
-	public void appear(Vector2 pos,string spr)
+	public void appear(Vector2 pos,string lettertext)
 	{
-		curletter.text = spr;
+		curletter.text = lettertext;
 		spriteren.DOFade (1f, 0.5f);
 		transform.DOScale (1f, 0.5f);
 		transform.DOMove (new Vector3 (pos.x, pos.y, 0f),Random.Range(0.5f,1.25f)).SetEase(Ease.OutElastic,Random.Range(1f,2f));

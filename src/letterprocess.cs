@@ -271,38 +271,38 @@ public class letterprocess : MonoBehaviour
 		
 		char[] chars = new char[lang.ins.lng [lang.ins.language].letters.Length];
 		
-		List<char> startchar = new List<char> ();
-		List<char> endchar = new List<char> ();
+		List<char> excludedstart = new List<char> ();
+		List<char> excludedend = new List<char> ();
 		
-		List<char> excludestart = new List<char> ();
-		List<char> excludeend = new List<char> ();
+		List<char> allowedstart = new List<char> ();
+		List<char> allowedend = new List<char> ();
 		
 		for (int i = 0; i<lang.ins.lng[lang.ins.language].excludestartletters.Length; i++) {
-			startchar.Add (lang.ins.lng [lang.ins.language].excludestartletters [i] [0]);
+			excludedstart.Add (lang.ins.lng [lang.ins.language].excludestartletters [i] [0]);
 		}
 		for (int i = 0; i<lang.ins.lng[lang.ins.language].excludeendletters.Length; i++) {
-			endchar.Add (lang.ins.lng [lang.ins.language].excludeendletters [i] [0]);
+			excludedend.Add (lang.ins.lng [lang.ins.language].excludeendletters [i] [0]);
 		}
 		
 		for (int x = 0; x < chars.Length; x++) {
 			chars [x] = lang.ins.lng [lang.ins.language].letters [x] [0];
 		}
 		
-		// Inverts the exclude lists into allowed letter sets: excludestart ends up as the letters
+		// Inverts the exclude lists into allowed letter sets: allowedstart ends up as the letters
 		// not listed in excludestartletters.
 		for (int x = 0; x < chars.Length; x++) {
-			if (!startchar.Contains (chars [x])) {
-				excludestart.Add (chars [x]);
+			if (!excludedstart.Contains (chars [x])) {
+				allowedstart.Add (chars [x]);
 			}
 		}
 		for (int x = 0; x < chars.Length; x++) {
-			if (!endchar.Contains (chars [x])) {
-				excludeend.Add (chars [x]);
+			if (!excludedend.Contains (chars [x])) {
+				allowedend.Add (chars [x]);
 			}
 		}
 		
-		char[] startc = excludestart.ToArray ();
-		char[] endc = excludeend.ToArray ();
+		char[] startc = allowedstart.ToArray ();
+		char[] endc = allowedend.ToArray ();
 		
 		string[] used = gameplay.ins.usedwords.ToArray ();
 		
@@ -413,18 +413,18 @@ public class letterprocess : MonoBehaviour
 		// once until the letter is in the language alphabet and not in the exclude list; if no
 		// place is, it ends on the last one tried.
 		int randomplacement = Random.Range (0, curword.Length - 1);
-		List<string> startletters = new List<string> ();
-		List<string> excludestartletters = new List<string> (lang.ins.lng [lang.ins.language].letters);
+		List<string> excludeletters = new List<string> ();
+		List<string> letters = new List<string> (lang.ins.lng [lang.ins.language].letters);
 		
 		if (start) {
-			startletters = new List<string> (lang.ins.lng [lang.ins.language].excludestartletters);
+			excludeletters = new List<string> (lang.ins.lng [lang.ins.language].excludestartletters);
 		} else {
-			startletters = new List<string> (lang.ins.lng [lang.ins.language].excludeendletters);
+			excludeletters = new List<string> (lang.ins.lng [lang.ins.language].excludeendletters);
 		}
 		
 		string templetter = curword.Substring (randomplacement, 1);
 		int tries = 0;
-		while((startletters.Contains(templetter)||!excludestartletters.Contains(templetter)) && ++tries < curword.Length - 1)
+		while((excludeletters.Contains(templetter)||!letters.Contains(templetter)) && ++tries < curword.Length - 1)
 		{
 			randomplacement = (randomplacement + 1) % (curword.Length - 1);
 			templetter = curword.Substring (randomplacement,1);
@@ -434,12 +434,12 @@ public class letterprocess : MonoBehaviour
 
 	string choosestartletter ()
 	{
-		List<string> startletters = new List<string> (lang.ins.lng [lang.ins.language].excludeendletters);
-		List<string> excludestartletters = new List<string> (lang.ins.lng [lang.ins.language].letters);
+		List<string> excludeletters = new List<string> (lang.ins.lng [lang.ins.language].excludeendletters);
+		List<string> letters = new List<string> (lang.ins.lng [lang.ins.language].letters);
 
-		string temp = excludestartletters [Random.Range (0, excludestartletters.Count)];
-		while (startletters.Contains(temp)) {
-			temp = excludestartletters [Random.Range (0, excludestartletters.Count)];
+		string temp = letters [Random.Range (0, letters.Count)];
+		while (excludeletters.Contains(temp)) {
+			temp = letters [Random.Range (0, letters.Count)];
 		}
 		return temp;
 	}

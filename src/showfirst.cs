@@ -8,12 +8,12 @@ using UnityEngine.UI;
 /// </summary>
 public class showfirst : MonoBehaviour {
 
-    private Text curletter;
+    private Text hint;
     void Awake()
     {
-        curletter = GetComponent<Text>();
+        hint = GetComponent<Text>();
         // Dark grey with zero alpha so the text starts hidden.
-        curletter.color = new Color(54f / 255f, 54f / 255f, 54f / 255f, 0);
+        hint.color = new Color(54f / 255f, 54f / 255f, 54f / 255f, 0);
 
     }
     void OnEnable()
@@ -28,8 +28,8 @@ public class showfirst : MonoBehaviour {
     {
         StopCoroutine("showwarnings");
         StopCoroutine("showhelpe");
-        DOTween.Kill(curletter);
-        curletter.color = new Color(54f / 255f, 54f / 255f, 54f / 255f, 0);
+        DOTween.Kill(hint);
+        hint.color = new Color(54f / 255f, 54f / 255f, 54f / 255f, 0);
         // Disabling marks the hints as seen even when they were cut short.
         PlayerPrefs.SetInt("instructions", 1);
 
@@ -43,9 +43,9 @@ public class showfirst : MonoBehaviour {
 
     IEnumerator showhelpe()
     {
-        curletter.DOFade(0.9f, 0.5f);
+        hint.DOFade(0.9f, 0.5f);
         yield return new WaitForSeconds(5);
-        curletter.DOFade(0, 0.5f);
+        hint.DOFade(0, 0.5f);
         PlayerPrefs.SetInt("instructions", 1);
 
 
@@ -53,9 +53,9 @@ public class showfirst : MonoBehaviour {
     IEnumerator showwarnings()
     {
         yield return new WaitForSeconds(1.5f);
-        curletter.DOFade(0.9f, 0.5f);
+        hint.DOFade(0.9f, 0.5f);
         yield return new WaitForSeconds(5);
-        curletter.DOFade(0, 0.5f);
+        hint.DOFade(0, 0.5f);
         PlayerPrefs.SetInt("instructions", 1);
 
 

@@ -9,8 +9,8 @@ public class showhelp : MonoBehaviour {
     public void presshelp()
     {
 
-        GameObject[] tiles = GameObject.FindGameObjectsWithTag("warning");
-        foreach (GameObject el in tiles)
+        GameObject[] warnings = GameObject.FindGameObjectsWithTag("warning");
+        foreach (GameObject el in warnings)
         {
             el.GetComponent<showfirst>().showhelp();
         }

@@ -11,15 +11,15 @@ public class showtry : MonoBehaviour {
     public Text txt;
 
     RectTransform rect;
-    CanvasGroup img;
+    CanvasGroup group;
     Vector2 rectpos;
     void Awake()
     {
         rect = GetComponent<RectTransform>();
         rectpos = rect.anchoredPosition;
         // A CanvasGroup is added here, so the object should not already have one.
-        img = gameObject.AddComponent<CanvasGroup>();
-        img.alpha = 0;
+        group = gameObject.AddComponent<CanvasGroup>();
+        group.alpha = 0;
         transform.localScale = new Vector3(0.01f, 0.01f, 0.01f);
     }
     void OnEnable()
@@ -38,7 +38,7 @@ public class showtry : MonoBehaviour {
     public void appear()
     {
         rect.anchoredPosition = rectpos + new Vector2(0, -75);
-        img.DOFade(1, .5f);
+        group.DOFade(1, .5f);
         rect.DOScale(1, .5f);
         rect.DOAnchorPos(rectpos, Random.Range(0.5f, 0.75f));
         // The upper bound is exclusive, so this yields -1 or 0, with 0 turned into 1 to pick a
@@ -55,7 +55,7 @@ public class showtry : MonoBehaviour {
     }
     public void disappear()
     {
-        img.DOFade(0, 1f);
+        group.DOFade(0, 1f);
         rect.DOScale(0.01f, 1);
         rect.DOAnchorPos(rectpos + new Vector2(0, 75), Random.Range(0.5f, 1f));
         int randnum = Random.Range(-1, 1);
