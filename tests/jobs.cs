@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>One test a job of shared/jobs.md, played through the start's scene and keys.</summary>
+/// <summary>One test for each thing a player can do, played through the start's scene and keys.</summary>
 public class jobs
 {
     static Text label(int menu, string name)
